@@ -14,12 +14,12 @@ namespace interpreterBLL
             {
                 string[] ss;
                 string val = null;
-                // The bare quoted form needs no value; any other form must contain "=" followed by
+                // The bare quoted form needs no value; any other form must contain ")=" followed by
                 // a quoted value.
                 if (!Regex.IsMatch(functionCode, @"select\("".+""\)"))
                 {
-                    val = functionCode.Split('=')[1];
-                    // The value is read as the text after the first "=" with its outer two
+                    val = functionCode.Split(new string[1] { ")=" }, 2, StringSplitOptions.None)[1];
+                    // The value is read as the text after the first ")=" with its outer two
                     // characters removed.
                     val = val.Substring(1, val.Length - 2);
                 }
@@ -90,7 +90,7 @@ namespace interpreterBLL
                     {
                         // "left" ends the compared span at start: start 4, length 3 compares
                         // characters 2 to 4 with the value.
-                        if (fileName[i].Substring(start - length + 1, length) == val)
+                        if (fileName[i].Length > start && fileName[i].Substring(start - length + 1, length) == val)
                         {
                             fileName[i] = "";
                         }
@@ -99,9 +99,8 @@ namespace interpreterBLL
                 }
                 for (int i = 0; i < fileName.Length; i++)
                 {
-                    // Names too short for the span throw, turning the whole result into null
-                    // rather than skipping the name.
-                    if (fileName[i].Substring(start, length) == val)
+                    // Names too short for the span can't match and are kept.
+                    if (fileName[i].Length >= start + length && fileName[i].Substring(start, length) == val)
                     {
                         fileName[i] = "";
                     }
@@ -122,7 +121,7 @@ namespace interpreterBLL
                     for (int i = 0; i < fileName.Length; i++)
                     {
                         // Compares everything up to and including index start.
-                        if (fileName[i].Substring(0, start + 1) == val)
+                        if (fileName[i].Length > start && fileName[i].Substring(0, start + 1) == val)
                         {
                             fileName[i] = "";
                         }
@@ -132,7 +131,7 @@ namespace interpreterBLL
                 for (int i = 0; i < fileName.Length; i++)
                 {
                     // Compares the tail from index start to the end.
-                    if (fileName[i].Substring(start, fileName[i].Length - start) == val)
+                    if (fileName[i].Length >= start && fileName[i].Substring(start, fileName[i].Length - start) == val)
                     {
                         fileName[i] = "";
                     }

@@ -65,7 +65,11 @@ namespace interpreterBLL
                 for (int i = 0; i < fileName.Length; i++)
                 {
                     // A trailing space is added so Insert accepts an index equal to the name's
-                    // length, then removed again.
+                    // length, then removed again; an index past the end would land after it.
+                    if (index > fileName[i].Length)
+                    {
+                        return null;
+                    }
                     fileName[i] = fileName[i] + " ";
                     fileName[i] = fileName[i].Insert(index, content);
                     fileName[i] = fileName[i].Substring(0, fileName[i].Length - 1);
@@ -121,6 +125,10 @@ namespace interpreterBLL
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
+                        if (index > fileName[i].Length)
+                        {
+                            return null;
+                        }
                         fileName[i] = fileName[i] + " ";
                         fileName[i] = fileName[i].Insert(index, start.ToString());
                         fileName[i] = fileName[i].Substring(0, fileName[i].Length - 1);

@@ -15,11 +15,11 @@ namespace interpreterBLL
             {
                 string[] ss;
                 string val=null;
-                // Only the bare quoted form skips the value; other forms without "=" throw and
+                // Only the bare quoted form skips the value; other forms without ")=" throw and
                 // return null.
                 if (!Regex.IsMatch(functionCode,@"select\("".+""\)")) 
                 {
-                    val = functionCode.Split('=')[1];
+                    val = functionCode.Split(new string[1] { ")=" }, 2, StringSplitOptions.None)[1];
                     val = val.Substring(1, val.Length - 2);
                 }
                 string newCode = Regex.Match(functionCode, "[0-9]+,[0-9]+,left|[0-9]+,[0-9]+,right").ToString();
@@ -85,9 +85,9 @@ namespace interpreterBLL
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
-                        // Any name whose span differs from the value becomes empty; a name too
-                        // short for the span fails the whole call.
-                        if (fileName[i].Substring(start - length + 1, length) != val)
+                        // Any name too short for the span, or whose span differs from the value,
+                        // becomes empty.
+                        if (fileName[i].Length <= start || fileName[i].Substring(start - length + 1, length) != val)
                         {
                             fileName[i] = "";
                         }
@@ -96,7 +96,7 @@ namespace interpreterBLL
                 }
                 for (int i = 0; i < fileName.Length; i++)
                 {
-                    if (fileName[i].Substring(start, length) != val)
+                    if (fileName[i].Length < start + length || fileName[i].Substring(start, length) != val)
                     {
                         fileName[i] = "";
                     }
@@ -117,7 +117,7 @@ namespace interpreterBLL
                     for (int i = 0; i < fileName.Length; i++)
                     {
                         // Compares the prefix through index start with the value.
-                        if (fileName[i].Substring(0, start + 1) != val)
+                        if (fileName[i].Length <= start || fileName[i].Substring(0, start + 1) != val)
                         {
                             fileName[i] = "";
                         }
@@ -127,7 +127,7 @@ namespace interpreterBLL
                 for (int i = 0; i < fileName.Length; i++)
                 {
                     // Compares the tail from index start.
-                    if (fileName[i].Substring(start, fileName[i].Length - start) != val)
+                    if (fileName[i].Length < start || fileName[i].Substring(start, fileName[i].Length - start) != val)
                     {
                         fileName[i] = "";
                     }

@@ -113,16 +113,14 @@ namespace interpreterBLL
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
-                        // Replace swaps every occurrence of the picked text, not just the span, so
-                        // "abab" with span "ab" changes both copies.
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(start - length + 1, length), newStr);
+                        fileName[i] = fileName[i].Remove(start - length + 1, length).Insert(start - length + 1, newStr);
                     }
                 }
                 else 
                 {
                     for (int i = 0; i < fileName.Length; i++) 
                     {
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(start, length), newStr);
+                        fileName[i] = fileName[i].Remove(start, length).Insert(start, newStr);
                     }
                 }                
                 return fileName;
@@ -144,14 +142,14 @@ namespace interpreterBLL
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(0, start+1), newStr);
+                        fileName[i] = fileName[i].Remove(0, start+1).Insert(0, newStr);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(start, fileName[i].Length-start), newStr);
+                        fileName[i] = fileName[i].Remove(start, fileName[i].Length-start).Insert(start, newStr);
                     }
                 }
                 return fileName;
@@ -174,14 +172,14 @@ namespace interpreterBLL
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(fileName[i].IndexOf(indexStr) - length + 1, length), newStr);
+                        fileName[i] = fileName[i].Remove(fileName[i].IndexOf(indexStr) - length + 1, length).Insert(fileName[i].IndexOf(indexStr) - length + 1, newStr);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < fileName.Length; i++)
                     {
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(fileName[i].IndexOf(indexStr), length), newStr);
+                        fileName[i] = fileName[i].Remove(fileName[i].IndexOf(indexStr), length).Insert(fileName[i].IndexOf(indexStr), newStr);
                     }
                 }
                 return fileName;
@@ -200,8 +198,8 @@ namespace interpreterBLL
                     for (int i = 0; i < fileName.Length; i++)
                     {
                         // With "left" the span runs up to and including the marker's first
-                        // character.
-                        fileName[i] = fileName[i].Replace(fileName[i].Substring(0, fileName[i].IndexOf(indexStr) + 1), newStr);
+                        // character; a name without the marker makes Substring throw.
+                        fileName[i] = newStr + fileName[i].Substring(fileName[i].IndexOf(indexStr)).Substring(1);
                     }
                 }
                 else

@@ -63,7 +63,7 @@ namespace interpreterBLL.Tests
         [InlineData("select(\"_\",all,left)=\"a_\"", "a_1 b_2", "a_1|")]
         [InlineData("select(\"_\",all,right)=\"_12\"", "a_12 b_2", "a_12|")]
         [InlineData("select(1,2,right)", "abcd xbcz", null)]
-        [InlineData("select(1,2,right)=\"bc\"", "abcd x", null)]
+        [InlineData("select(1,2,right)=\"bc\"", "abcd x", "abcd|")]
         public void selectForms(string functionCode, string names, string expected)
         {
             Assert.Equal(expected, run(new select(), functionCode, names));
@@ -130,6 +130,7 @@ namespace interpreterBLL.Tests
         [InlineData("insert(\".\",2,*,3,right)", "a.txt b.doc", "a.2txt|b.6doc")]
         [InlineData("insert(1,2)", "abc", null)]
         [InlineData("insert(5,\"X\",left)", "abcdef ab", null)]
+        [InlineData("insert(2,\"X\",right)", "abcd ab", null)]
         public void insertForms(string functionCode, string names, string expected)
         {
             Assert.Equal(expected, run(new insert(), functionCode, names));
@@ -137,11 +138,14 @@ namespace interpreterBLL.Tests
 
         [Theory]
         [InlineData("update(1,2,\"X\",right)", "abcd wxyz", "aXd|wXz")]
+        [InlineData("update(2,2,\"X\",right)", "abab.txt", "abX.txt")]
         [InlineData("update(3,2,\"X\",left)", "abcd wxyz", "abX|wxX")]
         [InlineData("update(1,all,\"X\",left)", "abcd wxyz", "Xcd|Xyz")]
+        [InlineData("update(0,all,\"X\",left)", "a_ba.txt", "X_ba.txt")]
         [InlineData("update(1,all,\"X\",right)", "abcd wxyz", "aX|wX")]
         [InlineData("update(\"_\",2,\"X\",left)", "ab_cd x_yz", "aXcd|Xyz")]
         [InlineData("update(\"_\",2,\"X\",right)", "ab_cd x_yz", "abXd|xXz")]
+        [InlineData("update(\"_\",2,\"X\",right)", "a_b_b", "aX_b")]
         [InlineData("update(\"_\",all,\"X\",left)", "ab_cd x_yz", "Xcd|Xyz")]
         [InlineData("update(\"_\",all,\"X\",right)", "ab_cd x_yz", "abX|xX")]
         [InlineData("update(1,2)", "abc", null)]
