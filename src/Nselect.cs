@@ -12,7 +12,7 @@ namespace interpreterBLL
         {
             try
             {
-                string[] ss;
+                string[] parameter;
                 string val = null;
                 // The bare quoted form needs no value; any other form must contain ")=" followed by
                 // a quoted value.
@@ -26,26 +26,26 @@ namespace interpreterBLL
                 string newCode = Regex.Match(functionCode, "[0-9]+,[0-9]+,left|[0-9]+,[0-9]+,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(Convert.ToInt32(ss[0]), Convert.ToInt32(ss[1]), ss[2], val, fileName);
+                    parameter = newCode.Split(',');
+                    return excute(Convert.ToInt32(parameter[0]), Convert.ToInt32(parameter[1]), parameter[2], val, fileName);
                 }
                 newCode = Regex.Match(functionCode, "[0-9]+,all,left|[0-9]+,all,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(Convert.ToInt32(ss[0]), ss[1], ss[2], val, fileName);
+                    parameter = newCode.Split(',');
+                    return excute(Convert.ToInt32(parameter[0]), parameter[1], parameter[2], val, fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+"",[0-9]+,left|"".+"",[0-9]+,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(ss[0].Substring(1, ss[0].Length - 2), Convert.ToInt32(ss[1]), ss[2], val, fileName);
+                    parameter = newCode.Split(',');
+                    return excute(parameter[0].Substring(1, parameter[0].Length - 2), Convert.ToInt32(parameter[1]), parameter[2], val, fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+"",all,left|"".+"",all,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(ss[0].Substring(1, ss[0].Length - 2), ss[1], ss[2], val, fileName);
+                    parameter = newCode.Split(',');
+                    return excute(parameter[0].Substring(1, parameter[0].Length - 2), parameter[1], parameter[2], val, fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+""").ToString();
                 if ("" != newCode)

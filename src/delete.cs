@@ -13,32 +13,32 @@ namespace interpreterBLL
         public override string[] interpret(string functionCode, string[] fileName)
         {
             try{
-                string[] ss;
+                string[] parameter;
                 // start,length form; with "left" the removed span ends at start rather than
                 // beginning there.
                 string newCode= Regex.Match(functionCode, "[0-9]+,[0-9]+,left|[0-9]+,[0-9]+,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(Convert.ToInt32(ss[0]), Convert.ToInt32(ss[1]), ss[2],fileName);
+                    parameter = newCode.Split(',');
+                    return excute(Convert.ToInt32(parameter[0]), Convert.ToInt32(parameter[1]), parameter[2],fileName);
                 }
                 newCode = Regex.Match(functionCode, "[0-9]+,all,left|[0-9]+,all,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(Convert.ToInt32(ss[0]), ss[1], ss[2],fileName);
+                    parameter = newCode.Split(',');
+                    return excute(Convert.ToInt32(parameter[0]), parameter[1], parameter[2],fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+"",[0-9]+,left|"".+"",[0-9]+,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(ss[0].Substring(1, ss[0].Length - 2), Convert.ToInt32(ss[1]), ss[2],fileName);
+                    parameter = newCode.Split(',');
+                    return excute(parameter[0].Substring(1, parameter[0].Length - 2), Convert.ToInt32(parameter[1]), parameter[2],fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+"",all,left|"".+"",all,right").ToString();
                 if ("" != newCode)
                 {
-                    ss = newCode.Split(',');
-                    return excute(ss[0].Substring(1,ss[0].Length-2),ss[1],ss[2],fileName);
+                    parameter = newCode.Split(',');
+                    return excute(parameter[0].Substring(1,parameter[0].Length-2),parameter[1],parameter[2],fileName);
                 }
                 // A lone quoted string removes every occurrence of that text from each name.
                 newCode = Regex.Match(functionCode, @""".+""").ToString();

@@ -13,35 +13,35 @@ namespace interpreterBLL
         {
             try
             {
-                string[] ss;
+                string[] parameter;
                 // Patterns are tried in order and the first that matches wins, so a numeric index
                 // form is checked before the quoted-marker forms.
                 string newCode = Regex.Match(functionCode, "[0-9]+,\".+\",left|[0-9]+,\".+\",right").ToString();
                 if (newCode != "")
                 {
-                    ss = newCode.Split(',');
+                    parameter = newCode.Split(',');
                     // The quoted text is taken by stripping the first and last character of the
                     // second field; a comma inside the quotes would split it and shift the fields.
-                    return excute(Convert.ToInt32(ss[0]), ss[1].Substring(1, ss[1].Length - 2), ss[2], fileName);
+                    return excute(Convert.ToInt32(parameter[0]), parameter[1].Substring(1, parameter[1].Length - 2), parameter[2], fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+"","".+"",left|"".+"","".+"",right").ToString();
                 if (newCode != "")
                 {
-                    ss = newCode.Split(',');
-                    return excute(ss[0].Substring(1, ss[0].Length - 2), ss[1].Substring(1, ss[1].Length - 2), ss[2], fileName);
+                    parameter = newCode.Split(',');
+                    return excute(parameter[0].Substring(1, parameter[0].Length - 2), parameter[1].Substring(1, parameter[1].Length - 2), parameter[2], fileName);
                 }
                 // Running-number form: index, start value, operator (+ or *), step, side.
                 newCode = Regex.Match(functionCode, "[0-9]+,[0-9]+,\\+,[0-9]+,left|[0-9]+,[0-9]+,\\*,[0-9]+,left|[0-9]+,[0-9]+,\\+,[0-9]+,right|[0-9]+,[0-9]+,\\*,[0-9]+,right").ToString();
                 if (newCode != "")
                 {
-                    ss = newCode.Split(',');
-                    return excute(Convert.ToInt32(ss[0]), Convert.ToInt32(ss[1]), ss[2], Convert.ToInt32(ss[3]), ss[4], fileName);
+                    parameter = newCode.Split(',');
+                    return excute(Convert.ToInt32(parameter[0]), Convert.ToInt32(parameter[1]), parameter[2], Convert.ToInt32(parameter[3]), parameter[4], fileName);
                 }
                 newCode = Regex.Match(functionCode, @""".+"",[0-9]+,\+,[0-9]+,left|"".+"",[0-9]+,\*,[0-9]+,left|"".+"",[0-9]+,\+,[0-9]+,right|"".+"",[0-9]+,\*,[0-9]+,right").ToString();
                 if (newCode != "")
                 {
-                    ss = newCode.Split(',');
-                    return excute(ss[0].Substring(1, ss[0].Length - 2), Convert.ToInt32(ss[1]), ss[2], Convert.ToInt32(ss[3]), ss[4], fileName);
+                    parameter = newCode.Split(',');
+                    return excute(parameter[0].Substring(1, parameter[0].Length - 2), Convert.ToInt32(parameter[1]), parameter[2], Convert.ToInt32(parameter[3]), parameter[4], fileName);
                 }
                 // Null means no pattern matched; any parse or conversion failure also yields null
                 // through the catch.
